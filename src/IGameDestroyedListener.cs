@@ -1,0 +1,6 @@
+using Entitas;
+
+public interface IGameDestroyedListener
+{
+    void OnDestroyed(GameEntity entity);
+}

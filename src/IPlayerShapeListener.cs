@@ -1,0 +1,9 @@
+using Entitas;
+
+public interface IPlayerShapeListener
+{
+    /// <summary>
+    /// Passes the new PlayerShape: Sphere, Cube or Triangle.
+    /// </summary>
+    void OnPlayerShape(GameEntity entity, PlayerShape value);
+}

@@ -1,0 +1,20 @@
+/// <summary>
+/// Values are lowercase snake_case; keep that form for new keys.
+/// </summary>
+public static class TrackingEvents
+{
+    public const string INTERSTITIAL_SHOW = "interstitial_show";
+    public const string INTERSTITIAL_CLICK = "interstitial_click";
+    public const string INTERSTITIAL_FAIL = "interstitial_fail";
+
+    public const string REWARDED_VIDEO_SHOW = "rewarded_video_show";
+    public const string REWARDED_VIDEO_CLICK = "rewarded_video_click";
+    public const string REWARDED_VIDEO_FAIL = "rewarded_video_fail";
+
+	public const string SESSION_START = "session_start";
+	public const string SESSION_END = "session_end";
+	/// <summary>
+	/// A parameter key, not an event name, matching TrackSessionEnd's duration argument.
+	/// </summary>
+	public const string DURATION = "duration";
+}
