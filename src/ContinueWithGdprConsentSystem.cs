@@ -14,7 +14,7 @@ public sealed class ContinueWithGdprConsentSystem : ReactiveSystem<AppEntity>
     /// </summary>
     protected override bool Filter(AppEntity entity) => entity.hasGdpr &&
                                                         _contexts.app.hasContinueWithGdprConsent == false &&
-                                                        entity.gdpr.Value != GdprConsent.Undefined;
+                                                        entity.gdpr.Value != GdprConsent.RequiresUserInput;
 
     protected override void Execute(List<AppEntity> entities)
     {

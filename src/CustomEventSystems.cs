@@ -1,3 +1,4 @@
+using Entitas;
 /// <summary>
 /// Broadcasts each score add or replace to every entity in the gameState context that holds an
 /// AnyScoreListener, not only to the entity whose score changed.

@@ -1,3 +1,4 @@
+using Entitas;
 /// <summary>
 /// Notifies only the listeners stored on the same entity whose Invincible was added or replaced;
 /// other entities' listeners never hear of it.

@@ -22,6 +22,7 @@ public class GdprOptOutPopup : UnityView
                 return;
             }
 
+            if (ShareDataSwitch.IsToggled) Contexts.sharedInstance.app.ReplaceGdpr(GdprConsent.OptIn);
             Contexts.sharedInstance.CreateGameCanvasView(ShareDataSwitch.IsToggled ? "GdprRestartGame" : "GdprOptOutConfirmationScreen");
         });
 

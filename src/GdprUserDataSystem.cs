@@ -18,7 +18,7 @@ public sealed class GdprUserDataSystem : ReactiveSystem<AppEntity>, IInitializeS
         // Users outside the affected group default to opt-in; affected users start undefined so
         // the popup can ask them.
         GdprConsent consent = _contexts.app.isUserAffectedByGdpr
-            ? GdprConsent.Undefined
+            ? GdprConsent.RequiresUserInput
             : GdprConsent.OptIn;
 
         // Any saved choice takes precedence over the default.

@@ -29,12 +29,12 @@ public class UiSwitch : MonoBehaviour, IPointerClickHandler, IPointerDownHandler
   IThemeConfig _themeConfig;
 
   public bool IsToggled { get { return _isToggled; } }
-  bool RespondsToInteraction { get { return this.UiElement.IsEnabledInHierarchy(); } }
+  bool RespondsToInteraction { get { return UiElement.IsEnabledInHierarchy(UiElement); } }
   /// <summary>
   /// Listeners are notified on every call, even when the value is unchanged, and only after the
   /// visuals have been updated.
   /// </summary>
-  public void SetIsToggled(bool isToggled, bool animated)
+  public void SetIsToggled(bool isToggled, bool animated = false)
   {
     _isToggled = isToggled;
     // UpdateState reads this flag and then resets it, so only this call animates and later
@@ -110,7 +110,7 @@ public class UiSwitch : MonoBehaviour, IPointerClickHandler, IPointerDownHandler
 
       // IsEnabledInHierarchy also reflects disabled parents, which is why parent enable changes
       // trigger a refresh.
-      if (this.UiElement.IsEnabledInHierarchy())
+      if (UiElement.IsEnabledInHierarchy(UiElement))
       {
         Outer.Color = Theme.SwitchOuterColor;
         UpdateInnerColor(_isToggled ? Theme.SwitchInnerOnColor : Theme.SwitchInnerOffColor);

@@ -2,12 +2,12 @@ using Entitas;
 
 public static class ViewContextsExtension
 {
-    public static GameEntity CreateAppCanvasView(this Contexts contexts, string assetName, bool isPooled)
+    public static GameEntity CreateAppCanvasView(this Contexts contexts, string assetName, bool isPooled = false)
     {
         return contexts.CreateCanvasView(assetName, contexts.game.appCanvasEntity.view.Value, isPooled);
     }
     
-    public static GameEntity CreateGameCanvasView(this Contexts contexts, string assetName, bool isPooled)
+    public static GameEntity CreateGameCanvasView(this Contexts contexts, string assetName, bool isPooled = false)
     {
         return contexts.CreateCanvasView(assetName, contexts.game.gameCanvasEntity.view.Value, isPooled);
     }

@@ -24,7 +24,7 @@ namespace SRF
         {
             // Get absolute value
             string sign = (i < 0 ? "-" : "");
-            double readable = (i < 0 ? -i : i);
+            double readable = i = (i < 0 ? -i : i);
 
             // Check how large the number is and set the suffix accordingly
             string suffix;

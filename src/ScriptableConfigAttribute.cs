@@ -1,0 +1,12 @@
+using System;
+
+namespace GameKit
+{
+    /// <summary>
+    /// Marks a config interface that a ScriptableObject asset implements.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Interface)]
+    public sealed class ScriptableConfigAttribute : Attribute
+    {
+    }
+}

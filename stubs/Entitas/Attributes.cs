@@ -1,0 +1,87 @@
+// Working replacement for Entitas: the code generator's attributes (read by nothing at run time; they mark what the generated code was made from).
+using System;
+
+namespace Entitas.CodeGeneration.Attributes
+{
+    /// <summary>Base of the generated context attributes ([Game], [App], ...).</summary>
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Struct | AttributeTargets.Enum, AllowMultiple = true)]
+    public class ContextAttribute : Attribute
+    {
+        public readonly string contextName;
+
+        public ContextAttribute(string contextName) { this.contextName = contextName; }
+    }
+
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Struct | AttributeTargets.Enum)]
+    public class UniqueAttribute : Attribute { }
+
+    public enum EventTarget
+    {
+        Any,
+        Self
+    }
+
+    public enum EventType
+    {
+        Added,
+        Removed
+    }
+
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Struct | AttributeTargets.Enum, AllowMultiple = true)]
+    public class EventAttribute : Attribute
+    {
+        public readonly EventTarget eventTarget;
+        public readonly EventType eventType;
+        public readonly int priority;
+
+        public EventAttribute(EventTarget eventTarget, EventType eventType = EventType.Added, int priority = 0)
+        {
+            this.eventTarget = eventTarget;
+            this.eventType = eventType;
+            this.priority = priority;
+        }
+    }
+
+    public enum CleanupMode
+    {
+        RemoveComponent,
+        DestroyEntity
+    }
+
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Struct | AttributeTargets.Enum)]
+    public class CleanupAttribute : Attribute
+    {
+        public readonly CleanupMode cleanupMode;
+
+        public CleanupAttribute(CleanupMode cleanupMode) { this.cleanupMode = cleanupMode; }
+    }
+
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Struct | AttributeTargets.Enum)]
+    public class DontGenerateAttribute : Attribute
+    {
+        public readonly bool generateIndex;
+
+        public DontGenerateAttribute(bool generateIndex = true) { this.generateIndex = generateIndex; }
+    }
+
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Struct | AttributeTargets.Enum)]
+    public class ComponentNameAttribute : Attribute
+    {
+        public readonly string[] componentNames;
+
+        public ComponentNameAttribute(params string[] componentNames) { this.componentNames = componentNames; }
+    }
+
+    /// <summary>Prefix of a flag's generated property in place of "is" (e.g. "are").</summary>
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Struct | AttributeTargets.Enum)]
+    public class FlagPrefixAttribute : Attribute
+    {
+        public readonly string prefix;
+
+        public FlagPrefixAttribute(string prefix) { this.prefix = prefix; }
+    }
+
+    /// <summary>Marks the component field whose value keys a PrimaryEntityIndex.</summary>
+    [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]
+    public class PrimaryEntityIndexAttribute : Attribute { }
+}

@@ -1,0 +1,30 @@
+// Stand-in for the Unity engine's event system (UnityEngine.EventSystems): the pointer handler
+// interfaces and the event data. EngineHost.PointerDown/PointerUp/Click/PointerExit deliver them.
+namespace UnityEngine.EventSystems
+{
+    public class PointerEventData
+    {
+        /// <summary>Screen position of the pointer in pixels.</summary>
+        public Vector2 position { get; set; }
+    }
+
+    public interface IPointerDownHandler
+    {
+        void OnPointerDown(PointerEventData eventData);
+    }
+
+    public interface IPointerUpHandler
+    {
+        void OnPointerUp(PointerEventData eventData);
+    }
+
+    public interface IPointerClickHandler
+    {
+        void OnPointerClick(PointerEventData eventData);
+    }
+
+    public interface IPointerExitHandler
+    {
+        void OnPointerExit(PointerEventData eventData);
+    }
+}
