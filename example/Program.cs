@@ -22,9 +22,7 @@ public static class Program
             }
         }
 
-        EngineHost.RegisterScene(1, "Game", CreateGameScene);
-        CreateAppScene();
-
+        StartApp();
         EngineHost.RunFrames(30);
         PrintTree();
 
@@ -50,6 +48,15 @@ public static class Program
             }
         }
         EngineHost.Quit();
+    }
+
+    /// <summary>
+    /// Registers the game scene and creates the app scene, which then loads the game scene.
+    /// </summary>
+    public static void StartApp()
+    {
+        EngineHost.RegisterScene(1, "Game", CreateGameScene);
+        CreateAppScene();
     }
 
     /// <summary>

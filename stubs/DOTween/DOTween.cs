@@ -30,14 +30,24 @@ namespace DG.Tweening
 
         /// <summary>
         /// Engine-facing: advances every tween by deltaTime. Tweens created while stepping start
-        /// in the next step.
+        /// in the next step. A tween whose getter or setter throws is logged and dropped (as in
+        /// DOTween's safe mode), and the others go on.
         /// </summary>
         internal static void Step(float deltaTime)
         {
             foreach (var tween in Running.ToArray())
             {
-                if (tween.Advance(deltaTime))
-                    Running.Remove(tween);
+                bool finished;
+                try
+                {
+                    finished = tween.Advance(deltaTime);
+                }
+                catch (System.Exception e)
+                {
+                    Debug.LogException(e);
+                    finished = true;
+                }
+                if (finished) Running.Remove(tween);
             }
         }
 

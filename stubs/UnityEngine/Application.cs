@@ -1,6 +1,6 @@
-// Stand-in for the Unity engine and the device it runs on: Application, Screen, Input, Handheld,
-// the Android bridge (AndroidJavaObject), and Debug writing to the console. Language, data folder,
-// screen and pointer position are settings that the host can change.
+// Stand-in for the Unity engine: the application and the device it runs on (Application, Screen,
+// Input, Handheld, the Android bridge AndroidJavaObject) and Debug writing to the console. Language,
+// data folder, screen and pointer position are settings that the host can change.
 using System;
 using System.IO;
 

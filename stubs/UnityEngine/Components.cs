@@ -89,8 +89,6 @@ namespace UnityEngine
             set => _localRotation = _parent is null ? value : Quaternion.Inverse(_parent.rotation) * value;
         }
 
-        public Vector3 forward => rotation * Vector3.forward;
-
         internal Vector3 lossyScale => _parent is null ? _localScale : Vector3.Scale(_parent.lossyScale, _localScale);
 
         internal Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
@@ -233,7 +231,8 @@ namespace UnityEngine
         {
             get
             {
-                var parentSize = _parent is RectTransform p ? p.rect.size : new Vector2(Screen.width, Screen.height);
+                var parentRect = _parent is RectTransform p ? p.rect : new Rect(0f, 0f, Screen.width, Screen.height);
+                var parentSize = new Vector2(parentRect.width, parentRect.height);
                 var size = Vector2.Scale(parentSize, _anchorMax - _anchorMin) + _sizeDelta;
                 return new Rect(-_pivot.x * size.x, -_pivot.y * size.y, size.x, size.y);
             }
@@ -242,7 +241,7 @@ namespace UnityEngine
 
     public sealed class Camera : Behaviour
     {
-        [SerializeField] private Color _backgroundColor = Color.black;
+        [SerializeField] private Color _backgroundColor;
 
         public Color backgroundColor { get => _backgroundColor; set => _backgroundColor = value; }
     }
@@ -258,7 +257,7 @@ namespace UnityEngine
         public AudioClip clip { get => _clip; set => _clip = value; }
         public bool mute { get => _mute; set => _mute = value; }
         public bool loop { get => _loop; set => _loop = value; }
-        public float volume { get => _volume; set => _volume = Mathf.Clamp01(value); }
+        public float volume { get => _volume; set => _volume = Math.Clamp(value, 0f, 1f); }
 
         public void Play() => Debug.Log("AudioSource.Play: " + ClipName(_clip) + (_mute ? " (muted)" : ""));
         public void Stop() => Debug.Log("AudioSource.Stop");

@@ -139,6 +139,7 @@ namespace UnityEngine
             void Drop(GameObject go)
             {
                 go.destroyed = true;
+                go.inScene = false;
                 foreach (var component in go.components) component.destroyed = true;
                 foreach (var child in go._transform.children) Drop(child.go);
             }

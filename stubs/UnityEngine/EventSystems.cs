@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine's event system (UnityEngine.EventSystems): the pointer handler
-// interfaces and the event data. EngineHost.PointerDown/PointerUp/Click/PointerExit deliver them.
+// Stand-in for the Unity engine: its event system part (UnityEngine.EventSystems), the pointer
+// handler interfaces and the event data. EngineHost.PointerDown/PointerUp/Click/PointerExit deliver them.
 namespace UnityEngine.EventSystems
 {
     public class PointerEventData

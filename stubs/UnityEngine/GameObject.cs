@@ -14,8 +14,6 @@ namespace UnityEngine
         internal bool inScene;
         internal int sceneBuildIndex = -1;
 
-        public GameObject() : this("New Game Object") { }
-
         /// <summary>A new active scene root.</summary>
         public GameObject(string name) : this(name, true) { }
 

@@ -52,11 +52,9 @@ namespace UnityEngine
 
     public class ScriptableObject : Object
     {
-        public static T CreateInstance<T>() where T : ScriptableObject => (T)CreateInstance(typeof(T));
-
-        public static ScriptableObject CreateInstance(Type type)
+        public static T CreateInstance<T>() where T : ScriptableObject
         {
-            var instance = (ScriptableObject)Activator.CreateInstance(type, true);
+            var instance = (T)Activator.CreateInstance(typeof(T), true);
             instance.name = "";
             return instance;
         }
@@ -66,11 +64,10 @@ namespace UnityEngine
     {
         [SerializeField] private string _text;
 
-        public TextAsset() : this("") { }
+        private TextAsset() : this("") { }
         public TextAsset(string text) { _text = text; }
 
         public string text => _text;
-        public override string ToString() => _text;
     }
 
     /// <summary>Art is not drawn here: a sprite is a blank placeholder known by its name.</summary>

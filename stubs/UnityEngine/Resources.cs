@@ -38,7 +38,7 @@ namespace UnityEngine
         }
 
         private static string FilePath(string path, string extension) =>
-            Path.Combine(AppContext.BaseDirectory, "Resources", path + extension);
+            Path.Combine(System.AppContext.BaseDirectory, "Resources", path + extension);
 
         internal static GameObject LoadPrefab(string path)
         {

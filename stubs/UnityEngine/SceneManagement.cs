@@ -39,7 +39,6 @@ namespace UnityEngine.SceneManagement
         public int buildIndex => _handle - 1;
         public string name => SceneManager.Registered(buildIndex)?.name;
         public bool isLoaded => SceneManager.Registered(buildIndex)?.loaded ?? false;
-        public bool IsValid() => SceneManager.Registered(buildIndex) != null;
 
         /// <summary>The live roots created while this scene was loading (or while it was active).</summary>
         public GameObject[] GetRootGameObjects()
@@ -82,8 +81,6 @@ namespace UnityEngine.SceneManagement
         }
 
         public static Scene GetSceneByBuildIndex(int buildIndex) => Registered(buildIndex) != null ? new Scene(buildIndex) : default;
-
-        public static Scene GetActiveScene() => _active >= 0 ? new Scene(_active) : default;
 
         /// <summary>False when the scene is not loaded.</summary>
         public static bool SetActiveScene(Scene scene)

@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine's UI (UnityEngine.UI): the image component, which keeps its sprite
-// and colour but draws nothing.
+// Stand-in for the Unity engine: its UI part (UnityEngine.UI), the image component, which keeps its
+// sprite and colour but draws nothing.
 namespace UnityEngine.UI
 {
     public abstract class Graphic : MonoBehaviour
@@ -12,11 +12,7 @@ namespace UnityEngine.UI
     public class Image : Graphic
     {
         [SerializeField] private Sprite _sprite;
-        [SerializeField] private float _fillAmount = 1f;
 
         public Sprite sprite { get => _sprite; set => _sprite = value; }
-
-        /// <summary>How much of a filled image shows, 0 to 1.</summary>
-        public float fillAmount { get => _fillAmount; set => _fillAmount = Mathf.Clamp01(value); }
     }
 }

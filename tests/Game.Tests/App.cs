@@ -1,0 +1,43 @@
+using System.IO;
+using UnityEngine;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the program as the example does, on fresh shared state: new contexts, an empty scene
+/// and, unless the data is kept, empty PlayerPrefs.
+/// </summary>
+static class App
+{
+    static readonly string DataPath = Path.Combine(Path.GetTempPath(), "game-tests-data");
+
+    public static Contexts Start(string country = "US", SystemLanguage language = SystemLanguage.English, bool keepData = false)
+    {
+        if (!keepData && Directory.Exists(DataPath)) Directory.Delete(DataPath, true);
+        Application.persistentDataPath = DataPath;
+        Application.systemLanguage = language;
+        EngineHost.DeviceCountry = country;
+        EngineHost.Reset();
+        Contexts.sharedInstance = new Contexts();
+        Program.StartApp();
+        EngineHost.RunFrames(30);
+        return Contexts.sharedInstance;
+    }
+
+    /// <summary>
+    /// Quits (which saves the user data) and starts again with the same data.
+    /// </summary>
+    public static Contexts Restart(string country = "US")
+    {
+        EngineHost.Quit();
+        return Start(country, keepData: true);
+    }
+
+    public static void Click(string path)
+    {
+        var target = EngineHost.Find(path);
+        Xunit.Assert.True(target != null, "no object at " + path);
+        EngineHost.Click(target);
+        EngineHost.RunFrames(5);
+    }
+}
