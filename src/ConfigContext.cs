@@ -190,10 +190,8 @@ public sealed class ConfigContext : Entitas.Context<ConfigEntity> {
         viewConfigEntity.Destroy();
     }
 
-    public IAppConfig app { get { return appConfig.value; } }
     public IGameConfig game { get { return gameConfig.value; } }
     public ISceneConfig scene { get { return sceneConfig.value; } }
     public IServiceConfig service { get { return serviceConfig.value; } }
     public IThemeConfig theme { get { return themeConfig.value; } }
-    public IViewConfig view { get { return viewConfig.value; } }
 }
