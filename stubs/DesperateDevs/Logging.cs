@@ -5,29 +5,24 @@ namespace DesperateDevs.Logging
 {
     public enum LogLevel
     {
-        On,
-        Trace,
         Debug,
         Info,
         Warn,
         Error,
-        Fatal,
-        Off
+        Fatal
     }
 
     public delegate void LogDelegate(Logger logger, LogLevel logLevel, string message);
 
-    /// <summary>Passes each message at or above its level to the OnLog subscribers (the appenders).</summary>
+    /// <summary>Passes each message to the OnLog subscribers (the appenders).</summary>
     public class Logger
     {
         public event LogDelegate OnLog;
 
         public readonly string name;
-        public LogLevel logLevel;
 
         public Logger(string name) { this.name = name; }
 
-        public void Trace(string message) { Log(LogLevel.Trace, message); }
         public void Debug(string message) { Log(LogLevel.Debug, message); }
         public void Info(string message) { Log(LogLevel.Info, message); }
         public void Warn(string message) { Log(LogLevel.Warn, message); }
@@ -37,7 +32,7 @@ namespace DesperateDevs.Logging
         public void Log(LogLevel level, string message)
         {
             var onLog = OnLog;
-            if (level >= logLevel && onLog != null) onLog(this, level, message);
+            if (onLog != null) onLog(this, level, message);
         }
 
         public void ResetAppenders() { OnLog = null; }
@@ -46,31 +41,15 @@ namespace DesperateDevs.Logging
 #pragma warning disable CS8981 // the lower-case name is the library's
     /// <summary>
     /// The logger registry: one logger per name, every logger wired to every appender. The static
-    /// Trace..Fatal write through the logger named "fabl".
+    /// Debug..Fatal write through the logger named "fabl".
     /// </summary>
     public static class fabl
     {
         static readonly object _lock = new object();
         static readonly Dictionary<string, Logger> _loggers = new Dictionary<string, Logger>();
         static readonly List<LogDelegate> _appenders = new List<LogDelegate>();
-        static LogLevel _globalLogLevel = LogLevel.On;
         static readonly Logger _fabl = GetLogger("fabl");
 
-        /// <summary>Level given to new loggers; setting it also sets every existing logger.</summary>
-        public static LogLevel globalLogLevel
-        {
-            get { return _globalLogLevel; }
-            set
-            {
-                lock (_lock)
-                {
-                    _globalLogLevel = value;
-                    foreach (var logger in _loggers.Values) logger.logLevel = value;
-                }
-            }
-        }
-
-        public static void Trace(string message) { _fabl.Trace(message); }
         public static void Debug(string message) { _fabl.Debug(message); }
         public static void Info(string message) { _fabl.Info(message); }
         public static void Warn(string message) { _fabl.Warn(message); }
@@ -84,7 +63,7 @@ namespace DesperateDevs.Logging
                 Logger logger;
                 if (!_loggers.TryGetValue(name, out logger))
                 {
-                    logger = new Logger(name) { logLevel = _globalLogLevel };
+                    logger = new Logger(name);
                     foreach (var appender in _appenders) logger.OnLog += appender;
                     _loggers.Add(name, logger);
                 }
@@ -98,15 +77,6 @@ namespace DesperateDevs.Logging
             {
                 _appenders.Add(appender);
                 foreach (var logger in _loggers.Values) logger.OnLog += appender;
-            }
-        }
-
-        public static void RemoveAppender(LogDelegate appender)
-        {
-            lock (_lock)
-            {
-                _appenders.Remove(appender);
-                foreach (var logger in _loggers.Values) logger.OnLog -= appender;
             }
         }
 

@@ -17,8 +17,6 @@ namespace DesperateDevs.Utils
             _resetMethod = resetMethod;
         }
 
-        public int count { get { return _objects.Count; } }
-
         public T Get() { return _objects.Count > 0 ? _objects.Pop() : _factoryMethod(); }
 
         public void Push(T obj)

@@ -27,18 +27,6 @@ namespace DesperateDevs.Serialization
 
         public string[] keys { get { return _keys.ToArray(); } }
 
-        public string[] values
-        {
-            get
-            {
-                var result = new string[_keys.Count];
-                for (int i = 0; i < result.Length; i++) result[i] = _dict[_keys[i]];
-                return result;
-            }
-        }
-
-        public int count { get { return _keys.Count; } }
-
         public bool HasKey(string key) { return _dict.ContainsKey(key); }
 
         /// <summary>Throws KeyNotFoundException for an unknown key; check HasKey first.</summary>

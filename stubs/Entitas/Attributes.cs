@@ -7,9 +7,7 @@ namespace Entitas.CodeGeneration.Attributes
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Struct | AttributeTargets.Enum, AllowMultiple = true)]
     public class ContextAttribute : Attribute
     {
-        public readonly string contextName;
-
-        public ContextAttribute(string contextName) { this.contextName = contextName; }
+        public ContextAttribute(string contextName) { }
     }
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Struct | AttributeTargets.Enum)]
@@ -30,16 +28,7 @@ namespace Entitas.CodeGeneration.Attributes
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Struct | AttributeTargets.Enum, AllowMultiple = true)]
     public class EventAttribute : Attribute
     {
-        public readonly EventTarget eventTarget;
-        public readonly EventType eventType;
-        public readonly int priority;
-
-        public EventAttribute(EventTarget eventTarget, EventType eventType = EventType.Added, int priority = 0)
-        {
-            this.eventTarget = eventTarget;
-            this.eventType = eventType;
-            this.priority = priority;
-        }
+        public EventAttribute(EventTarget eventTarget, EventType eventType = EventType.Added, int priority = 0) { }
     }
 
     public enum CleanupMode
@@ -51,34 +40,26 @@ namespace Entitas.CodeGeneration.Attributes
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Struct | AttributeTargets.Enum)]
     public class CleanupAttribute : Attribute
     {
-        public readonly CleanupMode cleanupMode;
-
-        public CleanupAttribute(CleanupMode cleanupMode) { this.cleanupMode = cleanupMode; }
+        public CleanupAttribute(CleanupMode cleanupMode) { }
     }
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Struct | AttributeTargets.Enum)]
     public class DontGenerateAttribute : Attribute
     {
-        public readonly bool generateIndex;
-
-        public DontGenerateAttribute(bool generateIndex = true) { this.generateIndex = generateIndex; }
+        public DontGenerateAttribute(bool generateIndex = true) { }
     }
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Struct | AttributeTargets.Enum)]
     public class ComponentNameAttribute : Attribute
     {
-        public readonly string[] componentNames;
-
-        public ComponentNameAttribute(params string[] componentNames) { this.componentNames = componentNames; }
+        public ComponentNameAttribute(params string[] componentNames) { }
     }
 
     /// <summary>Prefix of a flag's generated property in place of "is" (e.g. "are").</summary>
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Struct | AttributeTargets.Enum)]
     public class FlagPrefixAttribute : Attribute
     {
-        public readonly string prefix;
-
-        public FlagPrefixAttribute(string prefix) { this.prefix = prefix; }
+        public FlagPrefixAttribute(string prefix) { }
     }
 
     /// <summary>Marks the component field whose value keys a PrimaryEntityIndex.</summary>

@@ -6,8 +6,6 @@ namespace Entitas
     public interface ICollector
     {
         int count { get; }
-        void Activate();
-        void Deactivate();
         void ClearCollectedEntities();
         IEnumerable<TCast> GetCollectedEntities<TCast>() where TCast : class, IEntity;
     }
@@ -28,9 +26,6 @@ namespace Entitas
         readonly GroupEvent[] _groupEvents;
         readonly GroupChanged<TEntity> _addEntity;
 
-        public Collector(IGroup<TEntity> group, GroupEvent groupEvent)
-            : this(new[] { group }, new[] { groupEvent }) { }
-
         public Collector(IGroup<TEntity>[] groups, GroupEvent[] groupEvents)
         {
             if (groups.Length != groupEvents.Length)
@@ -47,8 +42,6 @@ namespace Entitas
 
         public void Activate()
         {
-            // Unsubscribing first keeps a second Activate from subscribing twice.
-            Unsubscribe();
             for (int i = 0; i < _groups.Length; i++)
             {
                 var group = _groups[i];
@@ -57,21 +50,6 @@ namespace Entitas
                     group.OnEntityAdded += _addEntity;
                 if (groupEvent == GroupEvent.Removed || groupEvent == GroupEvent.AddedOrRemoved)
                     group.OnEntityRemoved += _addEntity;
-            }
-        }
-
-        public void Deactivate()
-        {
-            Unsubscribe();
-            ClearCollectedEntities();
-        }
-
-        void Unsubscribe()
-        {
-            foreach (var group in _groups)
-            {
-                group.OnEntityAdded -= _addEntity;
-                group.OnEntityRemoved -= _addEntity;
             }
         }
 
@@ -89,13 +67,6 @@ namespace Entitas
         void AddEntity(IGroup<TEntity> group, TEntity entity, int index, IComponent component)
         {
             if (_collectedEntities.Add(entity)) entity.Retain(this);
-        }
-
-        public override string ToString()
-        {
-            var parts = new string[_groups.Length];
-            for (int i = 0; i < _groups.Length; i++) parts[i] = _groups[i] + " " + _groupEvents[i];
-            return "Collector(" + string.Join(", ", parts) + ")";
         }
     }
 

@@ -7,42 +7,21 @@ namespace Entitas
     /// <summary>The name of a context and the names and types of its components, by index.</summary>
     public class ContextInfo
     {
-        public readonly string name;
         public readonly string[] componentNames;
-        public readonly Type[] componentTypes;
 
         public ContextInfo(string name, string[] componentNames, Type[] componentTypes)
         {
-            this.name = name;
             this.componentNames = componentNames;
-            this.componentTypes = componentTypes;
         }
     }
 
-    public delegate void ContextEntityChanged(IContext context, IEntity entity);
-
     public interface IContext
     {
-        event ContextEntityChanged OnEntityCreated;
-        event ContextEntityChanged OnEntityWillBeDestroyed;
-        event ContextEntityChanged OnEntityDestroyed;
-
-        int totalComponents { get; }
-        Stack<IComponent>[] componentPools { get; }
-        ContextInfo contextInfo { get; }
-        int count { get; }
-
-        void DestroyAllEntities();
-        void AddEntityIndex(IEntityIndex entityIndex);
-        IEntityIndex GetEntityIndex(string name);
         void Reset();
     }
 
     public interface IContext<TEntity> : IContext where TEntity : class, IEntity
     {
-        TEntity CreateEntity();
-        bool HasEntity(TEntity entity);
-        TEntity[] GetEntities();
         IGroup<TEntity> GetGroup(IMatcher<TEntity> matcher);
     }
 
@@ -54,12 +33,7 @@ namespace Entitas
 
     public class Context<TEntity> : IContext<TEntity> where TEntity : class, IEntity
     {
-        public event ContextEntityChanged OnEntityCreated;
-        public event ContextEntityChanged OnEntityWillBeDestroyed;
-        public event ContextEntityChanged OnEntityDestroyed;
-
         readonly int _totalComponents;
-        readonly int _startCreationIndex;
         readonly Stack<IComponent>[] _componentPools;
         readonly ContextInfo _contextInfo;
         readonly Func<IEntity, IAERC> _aercFactory;
@@ -77,15 +51,12 @@ namespace Entitas
         readonly EntityEvent _onEntityReleased;
         readonly EntityEvent _onDestroyEntity;
 
-        int _creationIndex;
         TEntity[] _entitiesCache;
 
         public Context(int totalComponents, int startCreationIndex, ContextInfo contextInfo,
                        Func<IEntity, IAERC> aercFactory, Func<TEntity> entityFactory)
         {
             _totalComponents = totalComponents;
-            _startCreationIndex = startCreationIndex;
-            _creationIndex = startCreationIndex;
             _contextInfo = contextInfo;
             _aercFactory = aercFactory;
             _entityFactory = entityFactory;
@@ -98,13 +69,6 @@ namespace Entitas
             _onDestroyEntity = OnDestroyEntityHandler;
         }
 
-        public int totalComponents { get { return _totalComponents; } }
-        public Stack<IComponent>[] componentPools { get { return _componentPools; } }
-        public ContextInfo contextInfo { get { return _contextInfo; } }
-        public int count { get { return _entities.Count; } }
-        public int reusableEntitiesCount { get { return _reusableEntities.Count; } }
-        public int retainedEntitiesCount { get { return _retainedEntities.Count; } }
-
         /// <summary>A fresh entity, or a released one made new again, retained by this context.</summary>
         public TEntity CreateEntity()
         {
@@ -112,12 +76,12 @@ namespace Entitas
             if (_reusableEntities.Count > 0)
             {
                 entity = _reusableEntities.Pop();
-                AsEntity(entity).Reactivate(_creationIndex++);
+                AsEntity(entity).Reactivate();
             }
             else
             {
                 entity = _entityFactory();
-                AsEntity(entity).Initialize(_creationIndex++, _totalComponents, _componentPools, _contextInfo, _aercFactory(entity));
+                AsEntity(entity).Initialize(_totalComponents, _componentPools, _contextInfo, _aercFactory(entity));
             }
 
             _entities.Add(entity);
@@ -128,8 +92,6 @@ namespace Entitas
             entity.OnComponentReplaced += _onComponentReplaced;
             entity.OnEntityReleased += _onEntityReleased;
             entity.OnDestroyEntity += _onDestroyEntity;
-
-            if (OnEntityCreated != null) OnEntityCreated(this, entity);
             return entity;
         }
 
@@ -142,8 +104,6 @@ namespace Entitas
                 throw new EntitasException("'" + this + "' still has " + _retainedEntities.Count + " retained entities!",
                     "Something (a collector, an entity index, an EntityLink, ...) still retains destroyed entities; release them first, e.g. with ClearReactiveSystems or DeactivateReactiveSystems.");
         }
-
-        public bool HasEntity(TEntity entity) { return _entities.Contains(entity); }
 
         public TEntity[] GetEntities()
         {
@@ -190,14 +150,11 @@ namespace Entitas
             return entityIndex;
         }
 
-        /// <summary>Destroys every entity and starts creation indices again.</summary>
+        /// <summary>Destroys every entity.</summary>
         public void Reset()
         {
             DestroyAllEntities();
-            _creationIndex = _startCreationIndex;
         }
-
-        public override string ToString() { return _contextInfo.name; }
 
         static Entity AsEntity(TEntity entity) { return (Entity)(object)entity; }
 
@@ -232,9 +189,7 @@ namespace Entitas
                 throw new EntitasException("'" + this + "' cannot destroy " + entity + "!", "The entity does not belong to this context.");
             _entitiesCache = null;
 
-            if (OnEntityWillBeDestroyed != null) OnEntityWillBeDestroyed(this, entity);
             AsEntity(tEntity).InternalDestroy();
-            if (OnEntityDestroyed != null) OnEntityDestroyed(this, entity);
 
             if (entity.retainCount == 1)
             {

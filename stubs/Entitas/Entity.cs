@@ -1,7 +1,6 @@
 // Working replacement for Entitas: components, entities with pooled component slots, reference counting.
 using System;
 using System.Collections.Generic;
-using System.Text;
 
 namespace Entitas
 {
@@ -20,25 +19,12 @@ namespace Entitas
         event EntityEvent OnEntityReleased;
         event EntityEvent OnDestroyEntity;
 
-        int totalComponents { get; }
-        int creationIndex { get; }
         bool isEnabled { get; }
-        ContextInfo contextInfo { get; }
-        IAERC aerc { get; }
         int retainCount { get; }
 
-        void AddComponent(int index, IComponent component);
-        void RemoveComponent(int index);
-        void ReplaceComponent(int index, IComponent component);
         IComponent GetComponent(int index);
-        IComponent[] GetComponents();
-        int[] GetComponentIndices();
-        bool HasComponent(int index);
         bool HasComponents(int[] indices);
         bool HasAnyComponent(int[] indices);
-        void RemoveAllComponents();
-        Stack<IComponent> GetComponentPool(int index);
-        IComponent CreateComponent(int index, Type type);
         void Destroy();
         void Retain(object owner);
         void Release(object owner);
@@ -67,7 +53,6 @@ namespace Entitas
         public SafeAERC(IEntity entity) { _entity = entity; }
 
         public int retainCount { get { return _owners.Count; } }
-        public HashSet<object> owners { get { return _owners; } }
 
         public void Retain(object owner)
         {
@@ -96,37 +81,26 @@ namespace Entitas
         public event EntityEvent OnEntityReleased;
         public event EntityEvent OnDestroyEntity;
 
-        int _totalComponents;
-        int _creationIndex;
         bool _isEnabled;
         IComponent[] _components;
         Stack<IComponent>[] _componentPools;
         ContextInfo _contextInfo;
         IAERC _aerc;
-        IComponent[] _componentsCache;
-        int[] _indicesCache;
 
-        public int totalComponents { get { return _totalComponents; } }
-        public int creationIndex { get { return _creationIndex; } }
         public bool isEnabled { get { return _isEnabled; } }
-        public ContextInfo contextInfo { get { return _contextInfo; } }
-        public IAERC aerc { get { return _aerc; } }
         public int retainCount { get { return _aerc.retainCount; } }
-        public Stack<IComponent>[] componentPools { get { return _componentPools; } }
 
-        internal void Initialize(int creationIndex, int totalComponents, Stack<IComponent>[] componentPools, ContextInfo contextInfo, IAERC aerc)
+        internal void Initialize(int totalComponents, Stack<IComponent>[] componentPools, ContextInfo contextInfo, IAERC aerc)
         {
-            _totalComponents = totalComponents;
             _components = new IComponent[totalComponents];
             _componentPools = componentPools;
             _contextInfo = contextInfo;
             _aerc = aerc;
-            Reactivate(creationIndex);
+            Reactivate();
         }
 
-        internal void Reactivate(int creationIndex)
+        internal void Reactivate()
         {
-            _creationIndex = creationIndex;
             _isEnabled = true;
         }
 
@@ -140,7 +114,6 @@ namespace Entitas
                     "The entity already has it; use ReplaceComponent or remove it first.");
 
             _components[index] = component;
-            InvalidateCaches();
             if (OnComponentAdded != null) OnComponentAdded(this, index, component);
         }
 
@@ -177,7 +150,6 @@ namespace Entitas
             }
 
             _components[index] = component;
-            InvalidateCaches();
             if (component != null)
             {
                 if (OnComponentReplaced != null) OnComponentReplaced(this, index, previous, component);
@@ -196,30 +168,6 @@ namespace Entitas
                 throw new EntitasException("Cannot get component '" + ComponentName(index) + "' from " + this + "!",
                     "The entity does not have it; check HasComponent first.");
             return _components[index];
-        }
-
-        public IComponent[] GetComponents()
-        {
-            if (_componentsCache == null)
-            {
-                var list = new List<IComponent>();
-                foreach (var component in _components)
-                    if (component != null) list.Add(component);
-                _componentsCache = list.ToArray();
-            }
-            return _componentsCache;
-        }
-
-        public int[] GetComponentIndices()
-        {
-            if (_indicesCache == null)
-            {
-                var list = new List<int>();
-                for (int i = 0; i < _components.Length; i++)
-                    if (_components[i] != null) list.Add(i);
-                _indicesCache = list.ToArray();
-            }
-            return _indicesCache;
         }
 
         public bool HasComponent(int index) { return _components[index] != null; }
@@ -291,28 +239,10 @@ namespace Entitas
             if (_aerc.retainCount == 0 && OnEntityReleased != null) OnEntityReleased(this);
         }
 
-        void InvalidateCaches()
-        {
-            _componentsCache = null;
-            _indicesCache = null;
-        }
-
         string ComponentName(int index)
         {
             var names = _contextInfo != null ? _contextInfo.componentNames : null;
             return names != null && index >= 0 && index < names.Length ? names[index] : index.ToString();
-        }
-
-        public override string ToString()
-        {
-            var sb = new StringBuilder("Entity_").Append(_creationIndex).Append('(');
-            var indices = GetComponentIndices();
-            for (int i = 0; i < indices.Length; i++)
-            {
-                if (i > 0) sb.Append(", ");
-                sb.Append(ComponentName(indices[i]));
-            }
-            return sb.Append(')').ToString();
         }
     }
 }

@@ -7,8 +7,6 @@ namespace Entitas
     public interface IEntityIndex
     {
         string name { get; }
-        void Activate();
-        void Deactivate();
     }
 
     /// <summary>
@@ -40,22 +38,12 @@ namespace Entitas
 
         public void Activate()
         {
-            _group.OnEntityAdded -= _onEntityAdded;
-            _group.OnEntityRemoved -= _onEntityRemoved;
             _group.OnEntityAdded += _onEntityAdded;
             _group.OnEntityRemoved += _onEntityRemoved;
 
             var indices = _group.matcher.indices;
             foreach (var entity in _group.GetEntities())
                 AddEntity(entity, indices.Length == 1 ? entity.GetComponent(indices[0]) : null);
-        }
-
-        public void Deactivate()
-        {
-            _group.OnEntityAdded -= _onEntityAdded;
-            _group.OnEntityRemoved -= _onEntityRemoved;
-            foreach (var entity in _index.Values) entity.Release(this);
-            _index.Clear();
         }
 
         /// <summary>The entity filed under the key, or null.</summary>
@@ -89,7 +77,5 @@ namespace Entitas
                 entity.Release(this);
             }
         }
-
-        public override string ToString() { return "PrimaryEntityIndex(" + _name + ")"; }
     }
 }

@@ -1,11 +1,9 @@
 // Working replacement for Entitas: groups, the live set of a context's entities that match a matcher.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace Entitas
 {
     public delegate void GroupChanged<TEntity>(IGroup<TEntity> group, TEntity entity, int index, IComponent component) where TEntity : class, IEntity;
-    public delegate void GroupUpdated<TEntity>(IGroup<TEntity> group, TEntity entity, int index, IComponent previousComponent, IComponent newComponent) where TEntity : class, IEntity;
 
     public enum GroupEvent
     {
@@ -14,16 +12,14 @@ namespace Entitas
         AddedOrRemoved
     }
 
-    public interface IGroup<TEntity> : IEnumerable<TEntity> where TEntity : class, IEntity
+    public interface IGroup<TEntity> where TEntity : class, IEntity
     {
         event GroupChanged<TEntity> OnEntityAdded;
         event GroupChanged<TEntity> OnEntityRemoved;
-        event GroupUpdated<TEntity> OnEntityUpdated;
 
         int count { get; }
         IMatcher<TEntity> matcher { get; }
 
-        bool ContainsEntity(TEntity entity);
         TEntity[] GetEntities();
         List<TEntity> GetEntities(List<TEntity> buffer);
         TEntity GetSingleEntity();
@@ -31,13 +27,12 @@ namespace Entitas
 
     /// <summary>
     /// Kept current by its context. A replaced component of a member is announced as removed (old
-    /// component), then added (new component), then updated.
+    /// component), then added (new component).
     /// </summary>
     public class Group<TEntity> : IGroup<TEntity> where TEntity : class, IEntity
     {
         public event GroupChanged<TEntity> OnEntityAdded;
         public event GroupChanged<TEntity> OnEntityRemoved;
-        public event GroupUpdated<TEntity> OnEntityUpdated;
 
         readonly IMatcher<TEntity> _matcher;
         readonly HashSet<TEntity> _entities = new HashSet<TEntity>(ReferenceEqualityComparer.Instance);
@@ -47,8 +42,6 @@ namespace Entitas
 
         public int count { get { return _entities.Count; } }
         public IMatcher<TEntity> matcher { get { return _matcher; } }
-
-        public bool ContainsEntity(TEntity entity) { return _entities.Contains(entity); }
 
         /// <summary>A cached array, renewed after each change of membership.</summary>
         public TEntity[] GetEntities()
@@ -100,7 +93,6 @@ namespace Entitas
             if (!_entities.Contains(entity)) return;
             if (OnEntityRemoved != null) OnEntityRemoved(this, entity, index, previousComponent);
             if (OnEntityAdded != null) OnEntityAdded(this, entity, index, newComponent);
-            if (OnEntityUpdated != null) OnEntityUpdated(this, entity, index, previousComponent, newComponent);
         }
 
         bool AddSilently(TEntity entity)
@@ -118,10 +110,5 @@ namespace Entitas
             entity.Release(this);
             return true;
         }
-
-        public IEnumerator<TEntity> GetEnumerator() { return _entities.GetEnumerator(); }
-        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
-
-        public override string ToString() { return "Group(" + _matcher + ")"; }
     }
 }

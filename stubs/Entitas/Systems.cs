@@ -25,18 +25,11 @@ namespace Entitas
         void TearDown();
     }
 
-    public interface IReactiveSystem : IExecuteSystem
-    {
-        void Activate();
-        void Deactivate();
-        void Clear();
-    }
-
     /// <summary>
     /// Runs Execute(entities) with the entities its collector gathered since the last run that
     /// still pass Filter; skips the call when there are none.
     /// </summary>
-    public abstract class ReactiveSystem<TEntity> : IReactiveSystem where TEntity : class, IEntity
+    public abstract class ReactiveSystem<TEntity> : IExecuteSystem where TEntity : class, IEntity
     {
         readonly ICollector<TEntity> _collector;
         readonly List<TEntity> _buffer = new List<TEntity>();
@@ -46,18 +39,9 @@ namespace Entitas
             _collector = GetTrigger(context);
         }
 
-        protected ReactiveSystem(ICollector<TEntity> collector)
-        {
-            _collector = collector;
-        }
-
         protected abstract ICollector<TEntity> GetTrigger(IContext<TEntity> context);
         protected abstract bool Filter(TEntity entity);
         protected abstract void Execute(List<TEntity> entities);
-
-        public void Activate() { _collector.Activate(); }
-        public void Deactivate() { _collector.Deactivate(); }
-        public void Clear() { _collector.ClearCollectedEntities(); }
 
         public void Execute()
         {
@@ -84,12 +68,10 @@ namespace Entitas
                 _buffer.Clear();
             }
         }
-
-        public override string ToString() { return GetType().Name + "(" + _collector + ")"; }
     }
 
     /// <summary>Like ReactiveSystem, with entities gathered by several collectors (each entity once).</summary>
-    public abstract class MultiReactiveSystem<TEntity, TContexts> : IReactiveSystem
+    public abstract class MultiReactiveSystem<TEntity, TContexts> : IExecuteSystem
         where TEntity : class, IEntity
         where TContexts : class, IContexts
     {
@@ -102,18 +84,9 @@ namespace Entitas
             _collectors = GetTrigger(contexts);
         }
 
-        protected MultiReactiveSystem(ICollector[] collectors)
-        {
-            _collectors = collectors;
-        }
-
         protected abstract ICollector[] GetTrigger(TContexts contexts);
         protected abstract bool Filter(TEntity entity);
         protected abstract void Execute(List<TEntity> entities);
-
-        public void Activate() { foreach (var collector in _collectors) collector.Activate(); }
-        public void Deactivate() { foreach (var collector in _collectors) collector.Deactivate(); }
-        public void Clear() { foreach (var collector in _collectors) collector.ClearCollectedEntities(); }
 
         public void Execute()
         {
@@ -139,8 +112,6 @@ namespace Entitas
                 _buffer.Clear();
             }
         }
-
-        public override string ToString() { return GetType().Name; }
     }
 
     /// <summary>An ordered list of systems, itself a system: each call goes to the children in the order they were added.</summary>
@@ -184,39 +155,6 @@ namespace Entitas
         public virtual void TearDown()
         {
             for (int i = 0; i < _tearDownSystems.Count; i++) _tearDownSystems[i].TearDown();
-        }
-
-        public void ActivateReactiveSystems()
-        {
-            foreach (var system in _executeSystems)
-            {
-                var reactiveSystem = system as IReactiveSystem;
-                if (reactiveSystem != null) reactiveSystem.Activate();
-                var nested = system as Systems;
-                if (nested != null) nested.ActivateReactiveSystems();
-            }
-        }
-
-        public void DeactivateReactiveSystems()
-        {
-            foreach (var system in _executeSystems)
-            {
-                var reactiveSystem = system as IReactiveSystem;
-                if (reactiveSystem != null) reactiveSystem.Deactivate();
-                var nested = system as Systems;
-                if (nested != null) nested.DeactivateReactiveSystems();
-            }
-        }
-
-        public void ClearReactiveSystems()
-        {
-            foreach (var system in _executeSystems)
-            {
-                var reactiveSystem = system as IReactiveSystem;
-                if (reactiveSystem != null) reactiveSystem.Clear();
-                var nested = system as Systems;
-                if (nested != null) nested.ClearReactiveSystems();
-            }
         }
     }
 }

@@ -6,21 +6,18 @@ namespace UnityEngine.Purchasing
 {
     public class ProductDefinition
     {
-        internal ProductDefinition(string id, string storeSpecificId, ProductType type)
+        internal ProductDefinition(string id, string storeSpecificId)
         {
             this.id = id;
             this.storeSpecificId = storeSpecificId;
-            this.type = type;
         }
 
         public string id { get; }
         public string storeSpecificId { get; }
-        public ProductType type { get; }
     }
 
     public class ProductMetadata
     {
-        public string localizedPriceString => "$0.00";
         public string isoCurrencyCode => "USD";
         public decimal localizedPrice => 0m;
     }
@@ -32,14 +29,11 @@ namespace UnityEngine.Purchasing
         public ProductDefinition definition { get; }
         public ProductMetadata metadata { get; } = new ProductMetadata();
         public bool availableToPurchase => true;
-        public bool hasReceipt => receipt != null;
         public string receipt { get; private set; }
-        public string transactionID { get; private set; }
 
         /// <summary>The receipt of an approved purchase, in the store's unified JSON form.</summary>
         internal void SetReceipt(string transactionId)
         {
-            transactionID = transactionId;
             receipt = "{\"Store\":\"StandInStore\",\"TransactionID\":\"" + transactionId + "\",\"Payload\":\"\"}";
         }
     }

@@ -17,7 +17,7 @@ public static class Tenjin
         var key = apiKey ?? "";
         if (!_instances.TryGetValue(key, out var instance))
         {
-            instance = new BaseTenjin(apiKey);
+            instance = new BaseTenjin();
             _instances[key] = instance;
         }
 
@@ -27,18 +27,11 @@ public static class Tenjin
 
 public class BaseTenjin
 {
-    public readonly string ApiKey;
-
     /// <summary>
     /// Every call in order, written as "Name(arg, ...)", e.g. "OptIn()" or
     /// "SendEvent(session_end, 42)"; null arguments read "null".
     /// </summary>
     public readonly List<string> Calls = new List<string>();
-
-    public BaseTenjin(string apiKey)
-    {
-        ApiKey = apiKey;
-    }
 
     public void Connect() => Record("Connect");
 

@@ -33,7 +33,6 @@ namespace UnityEngine
 
         public static string identifier => "com.example.game";
         public static string productName => "Game";
-        public static string version => "1.0";
         public static RuntimePlatform platform => RuntimePlatform.Android;
 
         /// <summary>The device language (host setting, default English).</summary>
@@ -62,13 +61,13 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>Screen size and safe area in pixels (host settings; 1080x1920, safe area = the screen).</summary>
+    /// <summary>Screen size (1080x1920) and safe area (a host setting; default the screen) in pixels.</summary>
     public static class Screen
     {
         private static Rect? _safeArea;
 
-        public static int width { get; set; } = 1080;
-        public static int height { get; set; } = 1920;
+        public static int width => 1080;
+        public static int height => 1920;
 
         public static Rect safeArea
         {
@@ -120,7 +119,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(Text(message));
-        public static void LogWarning(object message) => Console.WriteLine("Warning: " + Text(message));
         public static void LogError(object message) => Console.WriteLine("Error: " + Text(message));
         public static void LogException(Exception exception) => Console.WriteLine("Exception: " + exception);
 

@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine: the component classes (Component, Behaviour, MonoBehaviour,
 // Transform, RectTransform, Camera, AudioSource). Nothing is drawn and no sound is played; the audio
 // source writes what it is told to the console.
-using System;
 using System.Collections.Generic;
 using System.Globalization;
 
@@ -22,29 +21,11 @@ namespace UnityEngine
         }
 
         public T GetComponent<T>() => go.GetComponent<T>();
-        public Component GetComponent(Type type) => go.GetComponent(type);
-        public T[] GetComponents<T>() => go.GetComponents<T>();
-        public T GetComponentInChildren<T>(bool includeInactive = false) => go.GetComponentInChildren<T>(includeInactive);
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
     }
 
     public class Behaviour : Component
     {
-        [SerializeField] private bool _enabled = true;
-
-        /// <summary>A change runs OnEnable/OnDisable when the GameObject is active in the hierarchy.</summary>
-        public bool enabled
-        {
-            get => _enabled;
-            set
-            {
-                if (_enabled == value) return;
-                _enabled = value;
-                if (this is MonoBehaviour behaviour && go != null && go.inScene) Lifecycle.Refresh(behaviour);
-            }
-        }
-
-        internal bool IsActiveAndEnabled => _enabled && go != null && go.activeInHierarchy;
+        internal bool IsActiveAndEnabled => go != null && go.activeInHierarchy;
     }
 
     /// <summary>
@@ -69,13 +50,9 @@ namespace UnityEngine
 
         internal Transform() { }
 
-        public Transform parent { get => _parent; set => SetParent(value); }
+        public Transform parent => _parent;
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
-
-        public Vector3 localPosition { get => _localPosition; set => _localPosition = value; }
-        public Quaternion localRotation { get => _localRotation; set => _localRotation = value; }
-        public Vector3 localScale { get => _localScale; set => _localScale = value; }
 
         public Vector3 position
         {
@@ -191,52 +168,8 @@ namespace UnityEngine
     public sealed class RectTransform : Transform
     {
         [SerializeField] private Vector2 _anchoredPosition;
-        [SerializeField] private Vector2 _sizeDelta;
-        [SerializeField] private Vector2 _anchorMin = new Vector2(0.5f, 0.5f);
-        [SerializeField] private Vector2 _anchorMax = new Vector2(0.5f, 0.5f);
-        [SerializeField] private Vector2 _pivot = new Vector2(0.5f, 0.5f);
 
         public Vector2 anchoredPosition { get => _anchoredPosition; set => _anchoredPosition = value; }
-        public Vector2 sizeDelta { get => _sizeDelta; set => _sizeDelta = value; }
-        public Vector2 anchorMin { get => _anchorMin; set => _anchorMin = value; }
-        public Vector2 anchorMax { get => _anchorMax; set => _anchorMax = value; }
-        public Vector2 pivot { get => _pivot; set => _pivot = value; }
-
-        /// <summary>Lower left corner relative to the lower left anchor.</summary>
-        public Vector2 offsetMin
-        {
-            get => _anchoredPosition - Vector2.Scale(_sizeDelta, _pivot);
-            set
-            {
-                var change = value - offsetMin;
-                _sizeDelta -= change;
-                _anchoredPosition += Vector2.Scale(change, Vector2.one - _pivot);
-            }
-        }
-
-        /// <summary>Upper right corner relative to the upper right anchor.</summary>
-        public Vector2 offsetMax
-        {
-            get => _anchoredPosition + Vector2.Scale(_sizeDelta, Vector2.one - _pivot);
-            set
-            {
-                var change = value - offsetMax;
-                _sizeDelta += change;
-                _anchoredPosition += Vector2.Scale(change, _pivot);
-            }
-        }
-
-        /// <summary>In local space around the pivot; a root fills the screen.</summary>
-        public Rect rect
-        {
-            get
-            {
-                var parentRect = _parent is RectTransform p ? p.rect : new Rect(0f, 0f, Screen.width, Screen.height);
-                var parentSize = new Vector2(parentRect.width, parentRect.height);
-                var size = Vector2.Scale(parentSize, _anchorMax - _anchorMin) + _sizeDelta;
-                return new Rect(-_pivot.x * size.x, -_pivot.y * size.y, size.x, size.y);
-            }
-        }
     }
 
     public sealed class Camera : Behaviour
@@ -251,18 +184,12 @@ namespace UnityEngine
     {
         [SerializeField] private AudioClip _clip;
         [SerializeField] private bool _mute;
-        [SerializeField] private bool _loop;
-        [SerializeField] private float _volume = 1f;
 
         public AudioClip clip { get => _clip; set => _clip = value; }
         public bool mute { get => _mute; set => _mute = value; }
-        public bool loop { get => _loop; set => _loop = value; }
-        public float volume { get => _volume; set => _volume = Math.Clamp(value, 0f, 1f); }
 
         public void Play() => Debug.Log("AudioSource.Play: " + ClipName(_clip) + (_mute ? " (muted)" : ""));
         public void Stop() => Debug.Log("AudioSource.Stop");
-        public void PlayOneShot(AudioClip clip) => PlayOneShot(clip, 1f);
-
         public void PlayOneShot(AudioClip clip, float volumeScale) =>
             Debug.Log("AudioSource.PlayOneShot: " + ClipName(clip) + " volume " +
                       volumeScale.ToString(CultureInfo.InvariantCulture) + (_mute ? " (muted)" : ""));

@@ -17,8 +17,8 @@ namespace UnityEngine
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         private static readonly List<Object> _pendingDestroys = new List<Object>();
 
-        /// <summary>Seconds per frame before Time.timeScale (default 1/60).</summary>
-        public static float FrameTime { get; set; } = 1f / 60f;
+        /// <summary>Seconds per frame before Time.timeScale (1/60).</summary>
+        public static float FrameTime => 1f / 60f;
 
         /// <summary>ISO 3166 alpha-2 country of the device, as the Android locale plugin answers it.</summary>
         public static string DeviceCountry { get; set; } = "US";
@@ -33,7 +33,6 @@ namespace UnityEngine
         /// </summary>
         public static void RunFrame()
         {
-            Time.Advance();
             for (var i = 0; i < behaviours.Count; i++)
             {
                 var behaviour = behaviours[i];
@@ -76,13 +75,12 @@ namespace UnityEngine
         public static void PointerExit(GameObject target) => Deliver<IPointerExitHandler>(target, (h, e) => h.OnPointerExit(e));
 
         /// <summary>
-        /// To every enabled component of an active GameObject that handles the event, with the
-        /// position of Input.mousePosition.
+        /// To every enabled component of an active GameObject that handles the event.
         /// </summary>
         private static void Deliver<THandler>(GameObject target, Action<THandler, PointerEventData> send) where THandler : class
         {
             if (target == null || !target.activeInHierarchy) return;
-            var eventData = new PointerEventData { position = Input.mousePosition };
+            var eventData = new PointerEventData();
             foreach (var component in target.components.ToArray())
             {
                 if (!(component is THandler handler) || component.destroyed) continue;
@@ -127,7 +125,7 @@ namespace UnityEngine
         }
 
         /// <summary>What a build index holds: SceneManager.LoadSceneAsync runs create to build it.</summary>
-        public static void RegisterScene(int buildIndex, string name, Action create) => SceneManager.Register(buildIndex, name, create);
+        public static void RegisterScene(int buildIndex, string name, Action create) => SceneManager.Register(buildIndex, create);
 
         /// <summary>
         /// For tests: drops every scene object without callbacks (they compare equal to null), the
@@ -158,7 +156,6 @@ namespace UnityEngine
         internal static void EnterScene(GameObject go)
         {
             go.inScene = true;
-            go.sceneBuildIndex = SceneManager.CurrentSceneBuildIndex;
             if (go._transform._parent is null) roots.Add(go);
             foreach (var component in go.components)
             {
@@ -301,17 +298,11 @@ namespace UnityEngine
     {
         /// <summary>EngineHost.FrameTime * timeScale.</summary>
         public static float deltaTime => EngineHost.FrameTime * timeScale;
-        public static float unscaledDeltaTime => EngineHost.FrameTime;
         public static float timeScale { get; set; } = 1f;
-        /// <summary>Scaled seconds since the start, advanced at the start of each frame.</summary>
-        public static float time { get; private set; }
-
-        internal static void Advance() => time += deltaTime;
 
         internal static void ResetState()
         {
             timeScale = 1f;
-            time = 0f;
         }
     }
 }

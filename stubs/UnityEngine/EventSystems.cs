@@ -4,8 +4,6 @@ namespace UnityEngine.EventSystems
 {
     public class PointerEventData
     {
-        /// <summary>Screen position of the pointer in pixels.</summary>
-        public Vector2 position { get; set; }
     }
 
     public interface IPointerDownHandler

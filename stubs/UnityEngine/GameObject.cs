@@ -12,16 +12,9 @@ namespace UnityEngine
         internal bool _activeSelf = true;
         /// <summary>False for prefab assets (and copies being built): no life cycle there.</summary>
         internal bool inScene;
-        internal int sceneBuildIndex = -1;
 
         /// <summary>A new active scene root.</summary>
         public GameObject(string name) : this(name, true) { }
-
-        /// <summary>A new active scene root with the given components, added in order.</summary>
-        public GameObject(string name, params Type[] components) : this(name, true)
-        {
-            foreach (var type in components) AddComponent(type);
-        }
 
         internal GameObject(string name, bool inScene)
         {
@@ -106,29 +99,6 @@ namespace UnityEngine
             {
                 if (component is T t) found.Add(t);
             }
-            return found.ToArray();
-        }
-
-        /// <summary>This object first, then its descendants, depth first; inactive ones only when asked.</summary>
-        public T GetComponentInChildren<T>(bool includeInactive = false)
-        {
-            var all = GetComponentsInChildren<T>(includeInactive);
-            return all.Length > 0 ? all[0] : default;
-        }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false)
-        {
-            var found = new List<T>();
-            void Walk(GameObject go)
-            {
-                if (!includeInactive && !go.activeInHierarchy) return;
-                foreach (var component in go.components)
-                {
-                    if (component is T t) found.Add(t);
-                }
-                foreach (var child in go._transform.children) Walk(child.go);
-            }
-            Walk(this);
             return found.ToArray();
         }
     }

@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine: the value types (Vector2, Vector3, Quaternion, Color, Rect) and
-// Random with a deterministic generator of its own.
+// Random.
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -12,17 +11,8 @@ namespace UnityEngine
 
         public Vector2(float x, float y) { this.x = x; this.y = y; }
 
-        public static Vector2 one => new Vector2(1f, 1f);
-
-        public static Vector2 Scale(Vector2 a, Vector2 b) => new Vector2(a.x * b.x, a.y * b.y);
-
-        public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
-        public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
-        public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-
         public override bool Equals(object other) => other is Vector2 v && x.Equals(v.x) && y.Equals(v.y);
         public override int GetHashCode() => HashCode.Combine(x, y);
-        public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2})", x, y);
     }
 
     public struct Vector3
@@ -59,7 +49,6 @@ namespace UnityEngine
 
         public override bool Equals(object other) => other is Vector3 v && x.Equals(v.x) && y.Equals(v.y) && z.Equals(v.z);
         public override int GetHashCode() => HashCode.Combine(x, y, z);
-        public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2})", x, y, z);
     }
 
     public struct Quaternion
@@ -93,10 +82,6 @@ namespace UnityEngine
             var t = Vector3.Cross(u, v) * 2f;
             return v + t * q.w + Vector3.Cross(u, t);
         }
-
-        public override bool Equals(object other) => other is Quaternion q && x.Equals(q.x) && y.Equals(q.y) && z.Equals(q.z) && w.Equals(q.w);
-        public override int GetHashCode() => HashCode.Combine(x, y, z, w);
-        public override string ToString() => string.Format(CultureInfo.InvariantCulture, "({0:F5}, {1:F5}, {2:F5}, {3:F5})", x, y, z, w);
     }
 
     public struct Color
@@ -112,7 +97,6 @@ namespace UnityEngine
 
         public override bool Equals(object other) => other is Color c && r.Equals(c.r) && g.Equals(c.g) && b.Equals(c.b) && a.Equals(c.a);
         public override int GetHashCode() => HashCode.Combine(r, g, b, a);
-        public override string ToString() => string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
     }
 
     public struct Rect
@@ -123,53 +107,14 @@ namespace UnityEngine
         public float height;
 
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-
-        public override bool Equals(object other) => other is Rect r && x.Equals(r.x) && y.Equals(r.y) && width.Equals(r.width) && height.Equals(r.height);
-        public override int GetHashCode() => HashCode.Combine(x, y, width, height);
-        public override string ToString() =>
-            string.Format(CultureInfo.InvariantCulture, "(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height);
     }
 
-    /// <summary>
-    /// The engine's random numbers: a xorshift generator of its own, seeded by InitState (seed 0 until
-    /// then), so runs with the same seed repeat.
-    /// </summary>
+    /// <summary>The engine's random numbers. The project only seeds them and draws none, so there is
+    /// no generator behind InitState.</summary>
     public static class Random
     {
-        private static uint _s0, _s1, _s2, _s3;
-
-        static Random() { InitState(0); }
-
         public static void InitState(int seed)
         {
-            // SplitMix64 spreads the seed over the four words of state (never all zero).
-            var z = (ulong)(uint)seed;
-            uint Next()
-            {
-                z += 0x9E3779B97F4A7C15UL;
-                var v = z;
-                v = (v ^ (v >> 30)) * 0xBF58476D1CE4E5B9UL;
-                v = (v ^ (v >> 27)) * 0x94D049BB133111EBUL;
-                return (uint)(v ^ (v >> 31)) | 1u;
-            }
-            _s0 = Next(); _s1 = Next(); _s2 = Next(); _s3 = Next();
         }
-
-        private static uint NextUInt()
-        {
-            var t = _s0 ^ (_s0 << 11);
-            _s0 = _s1; _s1 = _s2; _s2 = _s3;
-            _s3 = _s3 ^ (_s3 >> 19) ^ t ^ (t >> 8);
-            return _s3;
-        }
-
-        /// <summary>Between 0 and 1, both included.</summary>
-        public static float value => (NextUInt() & 0xFFFFFF) / (float)0xFFFFFF;
-
-        /// <summary>Between min and max, both included.</summary>
-        public static float Range(float min, float max) => min + (max - min) * value;
-
-        /// <summary>From min (included) to max (excluded); min when the range is empty.</summary>
-        public static int Range(int min, int max) => max > min ? min + (int)(NextUInt() % (uint)(max - min)) : min;
     }
 }

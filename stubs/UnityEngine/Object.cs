@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: the base of every engine object (name, the null comparison of
 // destroyed objects, Instantiate and Destroy) and the asset types (ScriptableObject, TextAsset and
-// the blank art placeholders Sprite, AudioClip, Texture2D).
+// the blank art placeholders Sprite, AudioClip).
 using System;
 
 namespace UnityEngine
@@ -23,31 +23,24 @@ namespace UnityEngine
         }
 
         public static bool operator !=(Object x, Object y) => !(x == y);
-        public static implicit operator bool(Object o) => !IsNull(o);
 
         public override bool Equals(object other) => base.Equals(other);
         public override int GetHashCode() => base.GetHashCode();
-        public override string ToString() => IsNull(this) ? "null" : name + " (" + GetType().FullName + ")";
 
         /// <summary>A fresh copy: of the whole GameObject tree for a GameObject or a component (the
         /// copy's matching component is returned), with references inside the tree re-pointed.</summary>
         public static T Instantiate<T>(T original) where T : Object =>
-            Cloner.Instantiate(original, null, false, null, null);
+            Cloner.Instantiate(original, null, null, null);
 
         /// <summary>The copy keeps its local position under the parent.</summary>
         public static T Instantiate<T>(T original, Transform parent) where T : Object =>
-            Cloner.Instantiate(original, parent, false, null, null);
-
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object =>
-            Cloner.Instantiate(original, parent, worldPositionStays, null, null);
+            Cloner.Instantiate(original, parent, null, null);
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object =>
-            Cloner.Instantiate(original, null, false, position, rotation);
+            Cloner.Instantiate(original, null, position, rotation);
 
         /// <summary>Carried out at the end of the frame: OnDisable, OnDestroy, then the object is gone.</summary>
         public static void Destroy(Object obj) => EngineHost.QueueDestroy(obj);
-
-        public static void DestroyImmediate(Object obj) => EngineHost.DestroyNow(obj);
     }
 
     public class ScriptableObject : Object
@@ -64,7 +57,6 @@ namespace UnityEngine
     {
         [SerializeField] private string _text;
 
-        private TextAsset() : this("") { }
         public TextAsset(string text) { _text = text; }
 
         public string text => _text;
@@ -77,11 +69,6 @@ namespace UnityEngine
 
     /// <summary>Sound is not played here: a clip is a blank placeholder known by its name.</summary>
     public class AudioClip : Object
-    {
-    }
-
-    /// <summary>A blank placeholder known by its name.</summary>
-    public class Texture2D : Object
     {
     }
 }

@@ -29,24 +29,15 @@ namespace UnityEngine
             lock (_lock) return Values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
         }
 
-        public static float GetFloat(string key, float defaultValue = 0f)
-        {
-            lock (_lock) return Values.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
-        }
-
         public static string GetString(string key, string defaultValue = "")
         {
             lock (_lock) return Values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
         }
 
         public static void SetInt(string key, int value) { lock (_lock) Values[key] = value; }
-        public static void SetFloat(string key, float value) { lock (_lock) Values[key] = value; }
         public static void SetString(string key, string value) { lock (_lock) Values[key] = value ?? ""; }
-        public static bool HasKey(string key) { lock (_lock) return Values.ContainsKey(key); }
-        public static void DeleteKey(string key) { lock (_lock) Values.Remove(key); }
-        public static void DeleteAll() { lock (_lock) Values.Clear(); }
 
-        /// <summary>Writes {"ints": {...}, "floats": {...}, "strings": {...}}.</summary>
+        /// <summary>Writes {"ints": {...}, "strings": {...}}.</summary>
         public static void Save()
         {
             lock (_lock)
@@ -56,13 +47,12 @@ namespace UnityEngine
                 using (var writer = new Utf8JsonWriter(stream, new JsonWriterOptions { Indented = true }))
                 {
                     writer.WriteStartObject();
-                    foreach (var section in new[] { "ints", "floats", "strings" })
+                    foreach (var section in new[] { "ints", "strings" })
                     {
                         writer.WriteStartObject(section);
                         foreach (var pair in Values)
                         {
                             if (pair.Value is int i && section == "ints") writer.WriteNumber(pair.Key, i);
-                            else if (pair.Value is float f && section == "floats") writer.WriteNumber(pair.Key, f);
                             else if (pair.Value is string s && section == "strings") writer.WriteString(pair.Key, s);
                         }
                         writer.WriteEndObject();
@@ -94,10 +84,6 @@ namespace UnityEngine
                 if (root.TryGetProperty("ints", out var ints))
                 {
                     foreach (var p in ints.EnumerateObject()) values[p.Name] = p.Value.GetInt32();
-                }
-                if (root.TryGetProperty("floats", out var floats))
-                {
-                    foreach (var p in floats.EnumerateObject()) values[p.Name] = p.Value.GetSingle();
                 }
                 if (root.TryGetProperty("strings", out var strings))
                 {

@@ -2,7 +2,6 @@
 // Resources folder next to the assemblies, the serialized-field rules shared by loading and
 // Object.Instantiate, and JsonUtility.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -15,7 +14,7 @@ namespace UnityEngine
     /// <summary>
     /// Load(path): a GameObject from path.prefab (a component type: that component of the prefab
     /// root), a TextAsset from path.txt, a ScriptableObject from path.asset; any other asset type
-    /// (Sprite, AudioClip, Texture2D, fonts) is a blank placeholder named by the path. A missing
+    /// (Sprite, AudioClip, fonts) is a blank placeholder named by the path. A missing
     /// file gives null. Each asset is loaded once; later loads return the same object.
     /// </summary>
     public static class Resources
@@ -190,7 +189,6 @@ namespace UnityEngine
     {
         private static readonly Dictionary<string, Type> _found = new Dictionary<string, Type>();
         private static readonly string[] _namespaces = { null, "UnityEngine", "UnityEngine.UI", "TMPro" };
-        private static bool _referencesLoaded;
 
         internal static Type Find(string name, Type baseType)
         {
@@ -199,16 +197,6 @@ namespace UnityEngine
             {
                 if (_found.TryGetValue(key, out var cached)) return cached;
                 var type = Search(name, baseType);
-                if (type == null && !_referencesLoaded)
-                {
-                    // The host may not have touched the project's assembly yet: load what it references.
-                    _referencesLoaded = true;
-                    foreach (var reference in Assembly.GetEntryAssembly()?.GetReferencedAssemblies() ?? new AssemblyName[0])
-                    {
-                        try { Assembly.Load(reference); } catch (Exception) { }
-                    }
-                    type = Search(name, baseType);
-                }
                 if (type != null) _found[key] = type;
                 return type;
             }
@@ -261,9 +249,7 @@ namespace UnityEngine
 
         /// <summary>
         /// Sets each key of the JSON object: a serialized field of that name (the most derived class
-        /// first) or else a public settable property (how the stand-in's own components expose
-        /// their state, e.g. "anchoredPosition", "color", "enabled"). With prefab == null, "ref"
-        /// values are not allowed. "type" is skipped.
+        /// first). With prefab == null, "ref" values are not allowed. "type" is skipped.
         /// </summary>
         internal static void Fill(object target, JsonElement json, PrefabReader prefab, string where)
         {
@@ -277,12 +263,6 @@ namespace UnityEngine
                     if (field != null)
                     {
                         field.SetValue(target, Read(entry.Value, field.FieldType, prefab));
-                        continue;
-                    }
-                    var property = type.GetProperty(entry.Name, BindingFlags.Public | BindingFlags.Instance);
-                    if (property != null && property.GetSetMethod() != null && property.GetIndexParameters().Length == 0)
-                    {
-                        property.SetValue(target, Read(entry.Value, property.PropertyType, prefab));
                         continue;
                     }
                     Debug.LogError("Resources: " + where + ": " + type.Name + " has no serialized field \"" + entry.Name + "\"");
@@ -317,12 +297,6 @@ namespace UnityEngine
                 var array = Array.CreateInstance(type.GetElementType(), items.Length);
                 for (var i = 0; i < items.Length; i++) array.SetValue(items[i], i);
                 return array;
-            }
-            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
-            {
-                var list = (IList)Activator.CreateInstance(type);
-                foreach (var item in json.EnumerateArray()) list.Add(Read(item, type.GetGenericArguments()[0], prefab));
-                return list;
             }
             if (json.ValueKind == JsonValueKind.Object && !type.IsAbstract)
             {
@@ -387,16 +361,6 @@ namespace UnityEngine
                 copy = copied;
                 return true;
             }
-            if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
-            {
-                var list = (IList)Activator.CreateInstance(type);
-                foreach (var element in (IList)value)
-                {
-                    list.Add(CopyValue(element, map, out var item) ? item : null);
-                }
-                copy = list;
-                return true;
-            }
             if (type.IsValueType || type.IsDefined(typeof(SerializableAttribute), false))
             {
                 // A boxed struct is already a copy; a serializable class gets a new instance.
@@ -412,19 +376,14 @@ namespace UnityEngine
     /// <summary>Makes the copies for Object.Instantiate.</summary>
     internal static class Cloner
     {
-        internal static T Instantiate<T>(T original, Transform parent, bool worldPositionStays, Vector3? position, Quaternion? rotation) where T : Object
+        internal static T Instantiate<T>(T original, Transform parent, Vector3? position, Quaternion? rotation) where T : Object
         {
             if (Object.IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
-            if (original is GameObject go) return (T)(Object)CloneTree(go, parent, worldPositionStays, position, rotation);
-            if (original is Component component)
-            {
-                var clone = CloneTree(component.go, parent, worldPositionStays, position, rotation);
-                return (T)(Object)clone.components[component.go.components.IndexOf(component)];
-            }
-            var copy = (Object)Activator.CreateInstance(original.GetType(), true);
-            FieldSerializer.Copy(original, copy, new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance) { { original, copy } });
-            copy.name = original.name + "(Clone)";
-            return (T)copy;
+            if (original is GameObject go) return (T)(Object)CloneTree(go, parent, position, rotation);
+            // The project instantiates only GameObjects and components.
+            var component = (Component)(Object)original;
+            var clone = CloneTree(component.go, parent, position, rotation);
+            return (T)(Object)clone.components[component.go.components.IndexOf(component)];
         }
 
         /// <summary>
@@ -432,7 +391,7 @@ namespace UnityEngine
         /// the tree re-pointed), puts it into the scene under the parent, then runs Awake/OnEnable
         /// for its active behaviours.
         /// </summary>
-        private static GameObject CloneTree(GameObject original, Transform parent, bool worldPositionStays, Vector3? position, Quaternion? rotation)
+        private static GameObject CloneTree(GameObject original, Transform parent, Vector3? position, Quaternion? rotation)
         {
             var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             var pairs = new List<(Component, Component)>();
@@ -463,14 +422,14 @@ namespace UnityEngine
             foreach (var (source, target) in pairs) FieldSerializer.Copy(source, target, map);
             if (original._transform._parent != null)
             {
-                root._transform.localPosition = original._transform.position;
-                root._transform.localRotation = original._transform.rotation;
+                root._transform.position = original._transform.position;
+                root._transform.rotation = original._transform.rotation;
             }
-            if (position.HasValue) root._transform.localPosition = position.Value;
-            if (rotation.HasValue) root._transform.localRotation = rotation.Value;
+            if (position.HasValue) root._transform.position = position.Value;
+            if (rotation.HasValue) root._transform.rotation = rotation.Value;
 
             foreach (var go in objects) EngineHost.EnterScene(go);
-            if (parent != null) root._transform.SetParent(parent, worldPositionStays);
+            if (parent != null) root._transform.SetParent(parent, false);
             else Lifecycle.RefreshTree(root);
             return root;
         }
