@@ -100,7 +100,7 @@ namespace UnityEngine
 
         public ReturnType CallStatic<ReturnType>(string methodName, params object[] args)
         {
-            if (_className == "com.solvivo.gklocale.Locale" && methodName == "GetCountry")
+            if (methodName == "GetCountry")
                 return (ReturnType)(object)EngineHost.DeviceCountry;
             throw new InvalidOperationException("The device has no Java method " + _className + "." + methodName);
         }

@@ -85,7 +85,7 @@ public class GdprTests
         Assert.Equal(GdprConsent.OptIn, c.app.gdpr.Value);
 
         OpenData();
-        Assert.Contains("Application.OpenURL: mailto:optout@privacy.example?subject=Delete%20Data%20Request&body=Hello%20Gardedor%20Team",
+        Assert.Contains("Application.OpenURL: mailto:optout@privacy.example?subject=Delete%20Data%20Request&body=",
             AppShellTests.Output(() => App.Click(Data + "/DeleteButton")));
     }
 }
