@@ -21,7 +21,16 @@ static class App
         Contexts.sharedInstance = new Contexts();
         Program.StartApp();
         EngineHost.RunFrames(30);
+        // Once consent is known, start-up may still wait for FB.Init's worker thread.
+        var app = Contexts.sharedInstance.app;
+        System.Threading.SpinWait.SpinUntil(() => !app.hasContinueWithGdprConsent || app.isAppInitialized || Frame(), 2000);
         return Contexts.sharedInstance;
+    }
+
+    static bool Frame()
+    {
+        EngineHost.RunFrame();
+        return false;
     }
 
     /// <summary>
