@@ -42,11 +42,24 @@ static class App
         return Start(country, keepData: true);
     }
 
-    public static void Click(string path)
+    public const string Menu = "GameSceneRoot/GameCanvas/MainMenu", Settings = "GameSceneRoot/GameCanvas/SettingsScreen";
+
+    public static void Click(string path, int frames = 5)
     {
         var target = EngineHost.Find(path);
         Xunit.Assert.True(target != null, "no object at " + path);
         EngineHost.Click(target);
-        EngineHost.RunFrames(5);
+        EngineHost.RunFrames(frames);
+    }
+
+    public static string Text(string path) => EngineHost.Find(path).GetComponent<TMPro.TextMeshProUGUI>().text;
+
+    /// <summary>
+    /// Clicks a button of the settings screen, opened from the main menu unless it is open.
+    /// </summary>
+    public static void ClickSetting(string button)
+    {
+        if (EngineHost.Find(Settings) == null) Click(Menu + "/SettingsButton");
+        Click(Settings + "/" + button);
     }
 }

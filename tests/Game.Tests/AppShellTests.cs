@@ -79,7 +79,7 @@ public class AppShellTests : IAnySafeAreaListener
     {
         var c = App.Start();
         Assert.False(c.app.isAppRated);
-        Assert.Contains("Application.OpenURL: market://details?id=com.example.game", Output(AppRating.Rate));
+        Assert.Contains("Application.OpenURL: market://details?id=com.example.game", Output(() => App.ClickSetting("RateButton")));
         EngineHost.RunFrame();
         c = App.Restart();
         Assert.True(c.app.isAppRated);

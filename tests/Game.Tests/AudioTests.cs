@@ -48,7 +48,7 @@ public class AudioTests
     public void MuteIsSavedAndApplied()
     {
         var c = App.Start();
-        c.audio.isMuted = true;
+        App.ClickSetting("SoundButton");
         EngineHost.RunFrame();
         Assert.True(c.audio.audioSource.Value.mute);
         c = App.Restart();

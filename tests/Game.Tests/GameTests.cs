@@ -35,14 +35,15 @@ public class GameTests : IAnyCurrentMapSegmentIndexListener, IInvincibleRemovedL
     }
 
     [Fact]
-    public void RoundStartsOnFirstSegment()
+    public void PlayStartsRoundOnFirstSegment()
     {
         var c = App.Start();
         var g = c.gameState;
         g.ReplaceScore(5);
         g.ReplaceTick(9);
-        g.isStartRound = true;
-        EngineHost.RunFrame();
+        App.Click(App.Menu + "/PlayButton", 1);
+        Assert.Null(c.game.topModalEntity);
+        Assert.Equal("Road 0", App.Text("GameSceneRoot/GameCanvas/GameUi/RoadLabel"));
         Assert.True(g.isRoundStarted);
         Assert.False(g.isStartRound);
         Assert.Equal(new[] { 0, 1, 1, 0 }, new[] { g.score.Value, g.tick.Value, g.retries.Value, g.currentMapSegmentIndex.Value });
@@ -68,8 +69,7 @@ public class GameTests : IAnyCurrentMapSegmentIndexListener, IInvincibleRemovedL
     {
         var c = App.Start();
         c.gameState.CreateEntity().AddAnyCurrentMapSegmentIndexListener(this);
-        c.gameState.isStartRound = true;
-        EngineHost.RunFrame();
+        App.Click(App.Menu + "/PlayButton", 1);
         var p = c.game.playerEntity;
         p.AddInvincibleRemovedListener(this);
         var first = c.game.currentMapSegment.Value;
@@ -98,27 +98,28 @@ public class GameTests : IAnyCurrentMapSegmentIndexListener, IInvincibleRemovedL
         Assert.Equal(last - 1 + p.playerVelocity.Value / 60 / next.Length, p.playerProgress.Value, 4);
         Assert.True((p.position3.Value - at).magnitude < 0.1f);
         Assert.Equal("index1", _told[2]);
+        Assert.Equal("Road 1", App.Text("GameSceneRoot/GameCanvas/GameUi/RoadLabel"));
     }
 
     [Fact]
     public void HighscoreRisesAndIsRestored()
     {
         var c = App.Start();
-        Assert.Equal(0, c.gameState.highscore.Value);
+        Assert.Equal("Best: 0", App.Text(App.Menu + "/Highscore"));
         c.gameState.ReplaceScore(10);
         EngineHost.RunFrame();
         c.gameState.ReplaceScore(4);
         EngineHost.RunFrame();
         Assert.Equal(10, c.gameState.highscore.Value);
         Assert.Equal(10, App.Restart().gameState.highscore.Value);
+        Assert.Equal("Best: 10", App.Text(App.Menu + "/Highscore"));
     }
 
     [Fact]
     public void PauseStopsTicks()
     {
         var c = App.Start();
-        c.gameState.isStartRound = true;
-        EngineHost.RunFrames(3);
+        App.Click(App.Menu + "/PlayButton", 3);
         c.gameState.isGamePause = true;
         EngineHost.RunFrames(3);
         Assert.Equal(3, c.gameState.tick.Value);

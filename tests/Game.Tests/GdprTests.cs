@@ -1,7 +1,6 @@
 using System.Reflection;
 using System.Threading;
 using Facebook.Unity;
-using TMPro;
 using UnityEngine;
 using Xunit;
 
@@ -14,8 +13,9 @@ public class GdprTests
 
     static void OpenData()
     {
-        Contexts.sharedInstance.CreateGameCanvasView("GdprOptOutPopup");
-        EngineHost.RunFrame();
+        App.ClickSetting("GdprOptOutButton");
+        App.Click(App.Settings + "/BackButton");
+        Assert.Null(EngineHost.Find(App.Settings));
     }
 
     [Fact]
@@ -24,7 +24,7 @@ public class GdprTests
         FbReady.SetValue(null, false);
         var c = App.Start("DE");
 
-        Assert.StartsWith("Game and its partners", EngineHost.Find(Popup + "/Text").GetComponent<TextMeshProUGUI>().text);
+        Assert.StartsWith("Game and its partners", App.Text(Popup + "/Text"));
         Assert.False(c.app.hasContinueWithGdprConsent);
         Assert.False(c.app.isAppInitialized);
 

@@ -11,8 +11,7 @@ public class ServicesTests
     {
         string got = null;
         IapService.Instance.OnPurchase += (p, ok) => got = (p?.Id ?? "null") + ok;
-        IapService.Instance.BuyProduct("no_ads");
-        EngineHost.RunFrame();
+        App.ClickSetting("RemoveAdsButton");
         Assert.False(c.app.isAsyncLoading);
         Assert.False(c.app.isPurchasing);
         Assert.False(c.app.isAdsDisabled);
@@ -36,7 +35,7 @@ public class ServicesTests
         var c = App.Start();
         for (var n = 0; n < 2; n++)
         {
-            IapService.Instance.RestorePurchases();
+            App.ClickSetting("RestorePurchasesButton");
             Assert.False(c.app.isAsyncLoading);
         }
     }
@@ -95,7 +94,7 @@ public class ServicesTests
             c.app.CreateEntity().AddTapticNotificationFeedback(NotificationFeedback.None);
             c.app.CreateEntity().isTapticSelectionFeedback = true;
             EngineHost.RunFrame();
-            c.app.isVibrationEnabled = false;
+            App.ClickSetting("VibrationButton");
             c.app.CreateEntity().AddTapticNotificationFeedback(NotificationFeedback.Success);
             EngineHost.RunFrame();
         }

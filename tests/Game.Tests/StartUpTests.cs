@@ -68,8 +68,8 @@ public class StartUpTests : ISceneConfig
     public void KeepsUserDataAcrossStarts()
     {
         var c = App.Start();
-        c.app.isVibrationEnabled = false;
-        c.audio.isMuted = true;
+        App.ClickSetting("VibrationButton");
+        App.ClickSetting("SoundButton");
         c.app.ReplaceLanguage("German");
         EngineHost.RunFrame();
 
