@@ -6,15 +6,21 @@ using UnityEngine;
 public class ThemeCamera : MonoBehaviour, IAnyThemeConfigListener
 {
     Camera _cam;
+    ConfigEntity _listener;
 
     void Start()
     {
         _cam = GetComponent<Camera>();
 
-        var configEntity = Contexts.sharedInstance.config.CreateEntity();
-        configEntity.AddAnyThemeConfigListener(this);
+        _listener = Contexts.sharedInstance.config.CreateEntity();
+        _listener.AddAnyThemeConfigListener(this);
         // Applies the current theme once, because the listener fires only on later changes.
         OnAnyThemeConfig(null, Contexts.sharedInstance.config.theme);
+    }
+
+    void OnDestroy()
+    {
+        _listener?.Destroy();
     }
 
     public void OnAnyThemeConfig(ConfigEntity entity, IThemeConfig value)

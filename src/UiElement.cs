@@ -43,9 +43,6 @@ public class UiElement : MonoBehaviour, IAnyThemeConfigListener
                 // Notify just the top level children, as they will notify their children
                 foreach (UiElement child in GetTopLevelChildren(transform))
                 {
-                    // Children hear of a parent change here, but this method raises only the
-                    // child's own event and goes no further. Elements deeper down are not notified
-                    // unless a child's listener passes the change on.
                     child.ParentEnabledChanged(this, value);
                 }
             }
@@ -86,13 +83,19 @@ public class UiElement : MonoBehaviour, IAnyThemeConfigListener
     #region Private methods
 
     /// <summary>
-    /// Raises OnParentEnabledChanged with the parent that changed, not this element.
+    /// Raises OnParentEnabledChanged with the parent that changed, not this element, and passes it
+    /// on to the top level children.
     /// </summary>
     public void ParentEnabledChanged(UiElement uiElement, bool isEnabled)
     {
         if (OnParentEnabledChanged != null)
         {
             OnParentEnabledChanged(uiElement, isEnabled);
+        }
+
+        foreach (UiElement child in GetTopLevelChildren(transform))
+        {
+            child.ParentEnabledChanged(uiElement, isEnabled);
         }
     }
 

@@ -40,6 +40,12 @@ public class UiTests
 
             parent.IsEnabled = true;
             Assert.Equal(t.AccentButtonUpColor, Col(p));
+            // two levels up: the popup passes it on
+            var top = EngineHost.Find("AppSceneRoot/AppCanvas").AddComponent<UiElement>();
+            top.IsEnabled = false;
+            Assert.Equal(t.AccentButtonDisabledColor, Col(p));
+            top.IsEnabled = true;
+            Assert.Equal(t.AccentButtonUpColor, Col(p));
             EngineHost.PointerDown(b);
             Assert.Equal(t.AccentButtonDownColor, Col(p));
             EngineHost.PointerUp(b);
@@ -153,6 +159,13 @@ public class UiTests
         Assert.Equal(t.SwitchOuterColor, Col(p + "ShareDataSwitch/Outer"));
         Assert.Equal(t.ScreenBackgroundColor, Col("GameSceneRoot/GameCanvas/S/G"));
         Assert.Equal(t.ImageButtonColor, Col("GameSceneRoot/GameCanvas/S/B"));
+
+        // the camera's listener goes with it
+        var listeners = c.config.GetGroup(ConfigMatcher.AnyThemeConfigListener);
+        var n = listeners.count;
+        UnityEngine.Object.Destroy(EngineHost.Find("Main Camera"));
+        EngineHost.RunFrame();
+        Assert.Equal(n - 1, listeners.count);
     }
 
     [Fact]
