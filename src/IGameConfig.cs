@@ -30,5 +30,5 @@ public interface IGameConfig
     /// </summary>
     int PlayerInvincible { get; }
     float PlayerSpeedIncrease { get; }
-	float PlayerShaeShiftJumpForce { get; }
+	float PlayerShapeShiftJumpForce { get; }
 }

@@ -14,5 +14,5 @@ public interface IViewConfig
     float ScoreLabelCountUpDuration { get; }
 
     [ConfigHeader("Player")]
-    float PlayerLandSwitchDuration { get; }
+    float PlayerLaneSwitchDuration { get; }
 }

@@ -31,7 +31,7 @@ public class ScriptableGameConfig : ScriptableObject, IGameConfig
     private float _playerSpeedIncrease;
 
     [SerializeField]
-    private float _playerShaeShiftJumpForce;
+    private float _playerShapeShiftJumpForce;
 
     public int AdFreeSeconds => _adFreeSeconds;
 
@@ -51,5 +51,5 @@ public class ScriptableGameConfig : ScriptableObject, IGameConfig
 
     public float PlayerSpeedIncrease => _playerSpeedIncrease;
 
-    public float PlayerShaeShiftJumpForce => _playerShaeShiftJumpForce;
+    public float PlayerShapeShiftJumpForce => _playerShapeShiftJumpForce;
 }

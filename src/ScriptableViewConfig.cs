@@ -13,7 +13,7 @@ public class ScriptableViewConfig : ScriptableObject, IViewConfig
     private float _scoreLabelCountUpDuration;
 
     [Header("Player"), SerializeField]
-    private float _playerLandSwitchDuration;
+    private float _playerLaneSwitchDuration;
 
     public Vector3 ScoreLabelPunchScale => _scoreLabelPunchScale;
 
@@ -21,5 +21,5 @@ public class ScriptableViewConfig : ScriptableObject, IViewConfig
 
     public float ScoreLabelCountUpDuration => _scoreLabelCountUpDuration;
 
-    public float PlayerLandSwitchDuration => _playerLandSwitchDuration;
+    public float PlayerLaneSwitchDuration => _playerLaneSwitchDuration;
 }
