@@ -4,7 +4,7 @@ public interface ITracker
     /// Milestone calls mark 10, 25 and 100 interstitials.
     /// </summary>
     void TrackInterstitials10();
-    void TrackInterstitial25();
+    void TrackInterstitials25();
     void TrackInterstitials100();
 
     /// <summary>

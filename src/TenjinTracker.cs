@@ -11,7 +11,7 @@ public sealed class TenjinTracker : ITracker
 
     public void TrackInterstitials10() => _tenjin.SendEvent(TrackingEvents.INTERSTITIALS_10);
 
-    public void TrackInterstitial25() => _tenjin.SendEvent(TrackingEvents.INTERSTITIALS_25);
+    public void TrackInterstitials25() => _tenjin.SendEvent(TrackingEvents.INTERSTITIALS_25);
 
     public void TrackInterstitials100() => _tenjin.SendEvent(TrackingEvents.INTERSTITIALS_100);
 
