@@ -19,7 +19,7 @@ public static class Assets
             assetCache = newAssetCache;
         }
 
-        // The cache is stored untyped, so it is cast back through object to T.
-        return (T) (object) assetCache.Load(name);
+        // The cache is stored untyped, so its result is cast back to T.
+        return (T) assetCache.Load(name);
     }
 }
